@@ -11,8 +11,16 @@
 			this.fPtr = FuncAddr;
 		}
 
-		public override double GetValue()	{
+		public override IConvertible GetValue()	{
+			return(this.GetValueAsDouble());
+		}
+
+		public override double GetValueAsDouble()	{
 			return(this.fPtr(this.Child));
+		}
+
+		public override string GetValueAsString()	{
+			return(MathParser.ToString(this.GetValue()));
 		}
 
 		public override bool IsUsed(Object Addr)	{

@@ -13,8 +13,16 @@
 			this.fPtr = FuncAddr;
 		}
 
-		public override double GetValue()	{
+		public override IConvertible GetValue()	{
+			return(this.GetValueAsDouble());
+		}
+
+		public override double GetValueAsDouble()	{
 			return(this.fPtr(this.Left, this.Right));
+		}
+
+		public override string GetValueAsString()	{
+			return(MathParser.ToString(this.GetValue()));
 		}
 
 		public override bool IsUsed(Object Addr)	{

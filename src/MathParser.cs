@@ -1,0 +1,169 @@
+using System;
+using System.Globalization;
+
+namespace Welriria.MathParser
+{
+	/// <summary>
+	/// Übersetzt einen Ausdruck in einen Baum aus Nodes, der danach beliebig oft ausgewertet wird
+	/// </summary>
+	public class MathParser
+	{
+		/// <summary>
+		/// Externe Variablenquelle für Namen, die der Parser nicht kennt; null, bis ein Aufrufer sie setzt
+		/// </summary>
+		public VariableDelegate VariableResolver;
+
+		/// <summary>
+		/// Faltet einen optimierten Knoten zu einer Konstanten, wenn alle seine Kinder Konstanten sind
+		/// </summary>
+		public static Node OptimizeNode(Node node)
+		{
+			node.Optimize();
+			OneParamNode oneParamNode = node as OneParamNode;
+			TwoParamNode twoParamNode = node as TwoParamNode;
+			if ((oneParamNode != null && oneParamNode.Child is ConstNode)
+				|| (twoParamNode != null && twoParamNode.Left is ConstNode && twoParamNode.Right is ConstNode))
+				return new ConstNode(node.GetValue());
+			return node;
+		}
+
+		public static double ToDouble(IConvertible value)
+		{
+			return value.ToDouble(CultureInfo.InvariantCulture);
+		}
+
+		public static string ToString(IConvertible value)
+		{
+			return value.ToString(CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// Throws FormatException, naming the position, for text it cannot read.
+		/// </summary>
+		public Node Parse(string expression)
+		{
+			m_Text = expression;
+			m_Pos = 0;
+			Node node = ParseSum();
+			if (Peek() != '\0')
+				throw SyntaxError(m_Pos, "unexpected character");
+			return node;
+		}
+
+		// Summe: Produkte, links nach rechts mit + und - verbunden
+		private Node ParseSum()
+		{
+			Node node = ParseProduct();
+			while (true)
+			{
+				if (Accept('+'))
+					node = new TwoParamNode(node, ParseProduct(), Add);
+				else if (Accept('-'))
+					node = new TwoParamNode(node, ParseProduct(), Subtract);
+				else
+					return node;
+			}
+		}
+
+		private Node ParseProduct()
+		{
+			Node node = ParseUnary();
+			while (true)
+			{
+				if (Accept('*'))
+					node = new TwoParamNode(node, ParseUnary(), Multiply);
+				else if (Accept('/'))
+					node = new TwoParamNode(node, ParseUnary(), Divide);
+				else
+					return node;
+			}
+		}
+
+		private Node ParseUnary()
+		{
+			if (Accept('-'))
+				return new OneParamNode(ParseUnary(), Negate);
+			return ParseOperand();
+		}
+
+		// Zahl oder geklammerter Ausdruck
+		private Node ParseOperand()
+		{
+			char c = Peek();
+			int start = m_Pos;
+			if (Accept('('))
+			{
+				Node node = ParseSum();
+				if (!Accept(')'))
+					throw SyntaxError(m_Pos, "')' expected");
+				return node;
+			}
+			if (char.IsDigit(c))
+			{
+				SkipDigits();
+				if (Peek() == '.')
+				{
+					m_Pos++;
+					SkipDigits();
+				}
+				return new ConstNode(double.Parse(m_Text.Substring(start, m_Pos - start), CultureInfo.InvariantCulture));
+			}
+			throw SyntaxError(start, "operand expected");
+		}
+
+		private void SkipDigits()
+		{
+			while (m_Pos < m_Text.Length && char.IsDigit(m_Text[m_Pos]))
+				m_Pos++;
+		}
+
+		// Überspringt Leerraum und liefert das nächste Zeichen, am Ende '\0'
+		private char Peek()
+		{
+			while (m_Pos < m_Text.Length && char.IsWhiteSpace(m_Text[m_Pos]))
+				m_Pos++;
+			return m_Pos < m_Text.Length ? m_Text[m_Pos] : '\0';
+		}
+
+		private bool Accept(char c)
+		{
+			if (Peek() != c)
+				return false;
+			m_Pos++;
+			return true;
+		}
+
+		private static FormatException SyntaxError(int position, string message)
+		{
+			return new FormatException("Syntax error at position " + position + ": " + message);
+		}
+
+		private static double Add(IParameter x, IParameter y)
+		{
+			return x.GetValueAsDouble() + y.GetValueAsDouble();
+		}
+
+		private static double Subtract(IParameter x, IParameter y)
+		{
+			return x.GetValueAsDouble() - y.GetValueAsDouble();
+		}
+
+		private static double Multiply(IParameter x, IParameter y)
+		{
+			return x.GetValueAsDouble() * y.GetValueAsDouble();
+		}
+
+		private static double Divide(IParameter x, IParameter y)
+		{
+			return x.GetValueAsDouble() / y.GetValueAsDouble();
+		}
+
+		private static double Negate(IParameter x)
+		{
+			return -x.GetValueAsDouble();
+		}
+
+		private string m_Text;
+		private int m_Pos;
+	}
+}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace Welriria.MathParser
@@ -13,16 +14,48 @@ namespace Welriria.MathParser
 		/// </summary>
 		public VariableDelegate VariableResolver;
 
+		public void SetVariable(string name, IConvertible value)
+		{
+			GetVariable(name).Value = value;
+		}
+
+		public void SetVariable(string name, VariableDelegate valueProvider)
+		{
+			GetVariable(name).ValueProvider = valueProvider;
+		}
+
+		public void SetConstant(string name, IConvertible value)
+		{
+			Variable variable = GetVariable(name);
+			variable.Value = value;
+			variable.IsConstant = true;
+		}
+
+		// Liefert die Variable des Namens und legt sie an, wenn es sie noch nicht gibt
+		private Variable GetVariable(string name)
+		{
+			Variable variable;
+			if (!m_Variables.TryGetValue(name, out variable))
+			{
+				variable = new Variable(this, name, null, null);
+				m_Variables.Add(name, variable);
+			}
+			return variable;
+		}
+
 		/// <summary>
 		/// Faltet einen optimierten Knoten zu einer Konstanten, wenn alle seine Kinder Konstanten sind
+		/// oder er eine konstante Variable liest
 		/// </summary>
 		public static Node OptimizeNode(Node node)
 		{
 			node.Optimize();
 			OneParamNode oneParamNode = node as OneParamNode;
 			TwoParamNode twoParamNode = node as TwoParamNode;
+			VarNode varNode = node as VarNode;
 			if ((oneParamNode != null && oneParamNode.Child is ConstNode)
-				|| (twoParamNode != null && twoParamNode.Left is ConstNode && twoParamNode.Right is ConstNode))
+				|| (twoParamNode != null && twoParamNode.Left is ConstNode && twoParamNode.Right is ConstNode)
+				|| (varNode != null && varNode.m_Variable.IsConstant))
 				return new ConstNode(node.GetValue());
 			return node;
 		}
@@ -86,7 +119,7 @@ namespace Welriria.MathParser
 			return ParseOperand();
 		}
 
-		// Zahl oder geklammerter Ausdruck
+		// Zahl, Name oder geklammerter Ausdruck
 		private Node ParseOperand()
 		{
 			char c = Peek();
@@ -107,6 +140,16 @@ namespace Welriria.MathParser
 					SkipDigits();
 				}
 				return new ConstNode(double.Parse(m_Text.Substring(start, m_Pos - start), CultureInfo.InvariantCulture));
+			}
+			if (char.IsLetter(c))
+			{
+				while (m_Pos < m_Text.Length && char.IsLetterOrDigit(m_Text[m_Pos]))
+					m_Pos++;
+				string name = m_Text.Substring(start, m_Pos - start);
+				Variable variable;
+				if (m_Variables.TryGetValue(name, out variable))
+					return new VarNode(variable);
+				return new UnknownVarNode(this, name);
 			}
 			throw SyntaxError(start, "operand expected");
 		}
@@ -163,6 +206,7 @@ namespace Welriria.MathParser
 			return -x.GetValueAsDouble();
 		}
 
+		private Dictionary<string, Variable> m_Variables = new Dictionary<string, Variable>();
 		private string m_Text;
 		private int m_Pos;
 	}

@@ -22,6 +22,35 @@ namespace MathParserTests
 			Assert.Equal(4.5, Eval(parser, "1.5 - -3"));
 		}
 
+		[Fact]
+		public void ReadsVariablesAtEvaluation()
+		{
+			MathParser parser = new MathParser();
+			parser.SetVariable("x", 2);
+			Node node = parser.Parse("x * 3 + y");
+			parser.VariableResolver = delegate(MathParser p, string name) { return name == "y" ? 10 : 0; };
+			Assert.Equal(16, node.GetValueAsDouble());
+			parser.SetVariable("x", 4);
+			Assert.Equal(22, node.GetValueAsDouble());
+			parser.SetVariable("x", delegate(MathParser p, string name) { return 100; });
+			Assert.Equal(310, node.GetValueAsDouble());
+		}
+
+		[Fact]
+		public void OptimizeNodeFoldsConstantsOnly()
+		{
+			MathParser parser = new MathParser();
+			parser.SetConstant("c", 3);
+			parser.SetVariable("v", 1);
+			Node node = parser.Parse("v + c * 2 - -c");
+			Assert.True(node.IsUsed("c"));
+			node = MathParser.OptimizeNode(node);
+			Assert.False(node.IsUsed("c"));
+			Assert.True(node.IsUsed("v"));
+			parser.SetVariable("v", 2);
+			Assert.Equal(11, node.GetValueAsDouble());
+		}
+
 		[Theory]
 		[InlineData("")]
 		[InlineData("(1 + 2")]

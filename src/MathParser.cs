@@ -31,6 +31,26 @@ namespace Welriria.MathParser
 			variable.IsConstant = true;
 		}
 
+		public void AddFunction(string name, IFunction function)
+		{
+			m_Functions[name] = function;
+		}
+
+		public void AddFunction(string name, OneParamFunc function)
+		{
+			AddFunction(name, new OneParamFuncAdapter(function));
+		}
+
+		public void AddFunction(string name, TwoParamFunc function)
+		{
+			AddFunction(name, new TwoParamFuncAdapter(function));
+		}
+
+		public void AddFunction(string name, INParamFunc function)
+		{
+			AddFunction(name, new NParamFuncAdapter(function));
+		}
+
 		// Liefert die Variable des Namens und legt sie an, wenn es sie noch nicht gibt
 		private Variable GetVariable(string name)
 		{
@@ -119,7 +139,7 @@ namespace Welriria.MathParser
 			return ParseOperand();
 		}
 
-		// Zahl, Name oder geklammerter Ausdruck
+		// Zahl, Variable, Funktionsaufruf oder geklammerter Ausdruck
 		private Node ParseOperand()
 		{
 			char c = Peek();
@@ -127,8 +147,7 @@ namespace Welriria.MathParser
 			if (Accept('('))
 			{
 				Node node = ParseSum();
-				if (!Accept(')'))
-					throw SyntaxError(m_Pos, "')' expected");
+				Expect(')');
 				return node;
 			}
 			if (char.IsDigit(c))
@@ -146,12 +165,33 @@ namespace Welriria.MathParser
 				while (m_Pos < m_Text.Length && char.IsLetterOrDigit(m_Text[m_Pos]))
 					m_Pos++;
 				string name = m_Text.Substring(start, m_Pos - start);
+				if (Accept('('))
+					return ParseCall(name, start);
 				Variable variable;
 				if (m_Variables.TryGetValue(name, out variable))
 					return new VarNode(variable);
 				return new UnknownVarNode(this, name);
 			}
 			throw SyntaxError(start, "operand expected");
+		}
+
+		// Argumente bis ')'; Run bekommt genau GetNumberOfParams() Parameter
+		private Node ParseCall(string name, int start)
+		{
+			IFunction function;
+			if (!m_Functions.TryGetValue(name, out function))
+				throw SyntaxError(start, "unknown function " + name);
+			List<Node> arguments = new List<Node>();
+			if (!Accept(')'))
+			{
+				do
+					arguments.Add(ParseSum());
+				while (Accept(','));
+				Expect(')');
+			}
+			if (arguments.Count != function.GetNumberOfParams())
+				throw SyntaxError(start, name + " takes " + function.GetNumberOfParams() + " arguments");
+			return new FuncNode(name, function, arguments.ToArray());
 		}
 
 		private void SkipDigits()
@@ -174,6 +214,12 @@ namespace Welriria.MathParser
 				return false;
 			m_Pos++;
 			return true;
+		}
+
+		private void Expect(char c)
+		{
+			if (!Accept(c))
+				throw SyntaxError(m_Pos, "'" + c + "' expected");
 		}
 
 		private static FormatException SyntaxError(int position, string message)
@@ -206,6 +252,7 @@ namespace Welriria.MathParser
 			return -x.GetValueAsDouble();
 		}
 
+		private Dictionary<string, IFunction> m_Functions = new Dictionary<string, IFunction>();
 		private Dictionary<string, Variable> m_Variables = new Dictionary<string, Variable>();
 		private string m_Text;
 		private int m_Pos;

@@ -51,6 +51,65 @@ namespace MathParserTests
 			Assert.Equal(11, node.GetValueAsDouble());
 		}
 
+		private class Sum3 : INParamFunc
+		{
+			public double run(IParameter[] p)
+			{
+				return p[0].GetValueAsDouble() + p[1].GetValueAsDouble() + p[2].GetValueAsDouble();
+			}
+
+			public int getNumberOfParams()
+			{
+				return 3;
+			}
+		}
+
+		private class Tick : IFunction
+		{
+			private int m_Calls;
+
+			public IConvertible Run(IParameter[] p)
+			{
+				return ++m_Calls;
+			}
+
+			public int GetNumberOfParams()
+			{
+				return 0;
+			}
+		}
+
+		private static MathParser FunctionParser()
+		{
+			MathParser parser = new MathParser();
+			parser.AddFunction("half", delegate(IParameter x) { return x.GetValueAsDouble() / 2; });
+			parser.AddFunction("max", delegate(IParameter x, IParameter y) { return Math.Max(x.GetValueAsDouble(), y.GetValueAsDouble()); });
+			parser.AddFunction("sum3", new Sum3());
+			parser.AddFunction("tick", new Tick());
+			return parser;
+		}
+
+		[Fact]
+		public void CallsFunctions()
+		{
+			MathParser parser = FunctionParser();
+			Node node = parser.Parse("max(half(6), sum3(1, 2, 3)) + half(1)");
+			Assert.Equal(6.5, node.GetValueAsDouble());
+			Assert.True(node.IsUsed("half"));
+			node = MathParser.OptimizeNode(parser.Parse("tick() + 2 * 3"));
+			Assert.Equal(7, node.GetValueAsDouble());
+			Assert.Equal(8, node.GetValueAsDouble());
+		}
+
+		[Theory]
+		[InlineData("max(1)")]
+		[InlineData("min(1, 2)")]
+		[InlineData("sum3(1, 2, )")]
+		public void RejectsBadCalls(string expression)
+		{
+			Assert.Throws<FormatException>(() => FunctionParser().Parse(expression));
+		}
+
 		[Theory]
 		[InlineData("")]
 		[InlineData("(1 + 2")]

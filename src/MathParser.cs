@@ -14,6 +14,8 @@ namespace Welriria.MathParser
 		/// </summary>
 		public VariableDelegate VariableResolver;
 
+		public STR_CONCAT_OP StrConcatOp = STR_CONCAT_OP.PLUS;
+
 		public void SetVariable(string name, IConvertible value)
 		{
 			GetVariable(name).Value = value;
@@ -103,13 +105,16 @@ namespace Welriria.MathParser
 			return node;
 		}
 
-		// Summe: Produkte, links nach rechts mit + und - verbunden
+		// Summe: Produkte, links nach rechts mit + und - (oder & nach StrConcatOp) verbunden
 		private Node ParseSum()
 		{
 			Node node = ParseProduct();
+			char concatOp = StrConcatOp == STR_CONCAT_OP.PLUS ? '+' : '&';
 			while (true)
 			{
-				if (Accept('+'))
+				if (Accept(concatOp))
+					node = new FuncNode(concatOp.ToString(), new StrConcatFunc(StrConcatOp), new Node[] { node, ParseProduct() });
+				else if (Accept('+'))
 					node = new TwoParamNode(node, ParseProduct(), Add);
 				else if (Accept('-'))
 					node = new TwoParamNode(node, ParseProduct(), Subtract);
@@ -139,7 +144,7 @@ namespace Welriria.MathParser
 			return ParseOperand();
 		}
 
-		// Zahl, Variable, Funktionsaufruf oder geklammerter Ausdruck
+		// Zahl, String, Variable, Funktionsaufruf oder geklammerter Ausdruck
 		private Node ParseOperand()
 		{
 			char c = Peek();
@@ -149,6 +154,14 @@ namespace Welriria.MathParser
 				Node node = ParseSum();
 				Expect(')');
 				return node;
+			}
+			if (Accept('"'))
+			{
+				int end = m_Text.IndexOf('"', m_Pos);
+				if (end < 0)
+					throw SyntaxError(start, "unclosed string");
+				m_Pos = end + 1;
+				return new ConstNode(m_Text.Substring(start + 1, end - start - 1));
 			}
 			if (char.IsDigit(c))
 			{

@@ -101,13 +101,16 @@ namespace MathParserTests
 			Assert.Equal(8, node.GetValueAsDouble());
 		}
 
-		[Theory]
-		[InlineData("max(1)")]
-		[InlineData("min(1, 2)")]
-		[InlineData("sum3(1, 2, )")]
-		public void RejectsBadCalls(string expression)
+		[Fact]
+		public void ConcatenatesStrings()
 		{
-			Assert.Throws<FormatException>(() => FunctionParser().Parse(expression));
+			MathParser parser = new MathParser();
+			Assert.Equal("a1", parser.Parse("\"a\" + 1").GetValue());
+			Assert.Equal(3.0, parser.Parse("1 + 2").GetValue());
+			parser.StrConcatOp = STR_CONCAT_OP.AMPERSAND;
+			Assert.Equal("12", parser.Parse("1 & 2").GetValue());
+			Assert.Equal("a6", parser.Parse("\"a\" & 2 * 3").GetValue());
+			Assert.Equal(3.0, parser.Parse("\"1\" + 2").GetValue());
 		}
 
 		[Theory]
@@ -116,9 +119,14 @@ namespace MathParserTests
 		[InlineData("1 + 2)")]
 		[InlineData("1 $ 2")]
 		[InlineData("1 *")]
+		[InlineData("\"a")]
+		[InlineData("1 & 2")]
+		[InlineData("max(1)")]
+		[InlineData("min(1, 2)")]
+		[InlineData("sum3(1, 2, )")]
 		public void RejectsSyntaxErrors(string expression)
 		{
-			Assert.Throws<FormatException>(() => new MathParser().Parse(expression));
+			Assert.Throws<FormatException>(() => FunctionParser().Parse(expression));
 		}
 	}
 }

@@ -166,7 +166,7 @@ namespace Welriria.MathParser
 			if (char.IsDigit(c))
 			{
 				SkipDigits();
-				if (Peek() == '.')
+				if (m_Pos < m_Text.Length && m_Text[m_Pos] == '.')
 				{
 					m_Pos++;
 					SkipDigits();

@@ -16,7 +16,7 @@ namespace Welriria.MathParser
 
 		public System.IConvertible Run(IParameter[] p)
 		{
-			return (System.IConvertible)(m_Function.run(p));
+			return m_Function.run(p);
 		}
 
 		public int GetNumberOfParams()

@@ -14,7 +14,7 @@ namespace Welriria.MathParser
 		public System.IConvertible Run(IParameter[] p)
 		{
 			// Uses only p[0]; an empty array throws, extra entries are ignored.
-			return (System.IConvertible)(m_EventHandler(p[0]));
+			return m_EventHandler(p[0]);
 		}
 
 		public int GetNumberOfParams()

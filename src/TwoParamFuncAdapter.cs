@@ -19,7 +19,7 @@ namespace Welriria.MathParser
 			// Passes only the first two parameters; a shorter array throws
 			// IndexOutOfRangeException, extra entries are ignored. The double result is boxed to
 			// IConvertible.
-			return (System.IConvertible)(m_EventHandler(p[0], p[1]));
+			return m_EventHandler(p[0], p[1]);
 		}
 
 		public int GetNumberOfParams()

@@ -21,14 +21,12 @@ namespace Welriria.MathParser
 
 		public override double GetValueAsDouble()
 		{
-			IConvertible v = this.GetValue();
-			return MathParser.ToDouble(v);
+			return MathParser.ToDouble(this.GetValue());
 		}
 
 		public override string GetValueAsString()
 		{
-			IConvertible v = this.GetValue();
-			return MathParser.ToString(v);
+			return MathParser.ToString(this.GetValue());
 		}
 
 		/// <summary>
